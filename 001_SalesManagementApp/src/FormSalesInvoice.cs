@@ -11,7 +11,7 @@ namespace SalesManagement.App
 {
     public partial class FormSalesInvoice : Form
     {
-        const string AppKey = "YOUR_APP_KEY";
+        internal const string AppKey = "YOUR_APP_KEY";
         SalesInvoiceHeaderDC repo = new SalesInvoiceHeaderDC(ConfigurationManager.AppSettings["DatabaseString"]);
         List<CustomerItem> _allCustomers = new List<CustomerItem>();
         /// <summary>
@@ -53,20 +53,7 @@ namespace SalesManagement.App
                 populateCustomerCombo();
 
                 // Populate Category column in DataGridView
-                ProductCategoryDC categoryRepo = new ProductCategoryDC(ConfigurationManager.AppSettings["DatabaseString"]);
-                var categories = categoryRepo.GetAll("").Select(c => new { c.ProductCategoryId, c.ProductCategoryName }).ToList();
-                // Categories always start with a blank entry, so a new grid row can show no
-                // category.
-                categories.Insert(0, new { ProductCategoryId = 0, ProductCategoryName = "" });
-
-                var comboCategoryColumn = dataGridView1.Columns["ComboCategory"] as DataGridViewComboBoxColumn;
-                if (comboCategoryColumn != null)
-                {
-                    comboCategoryColumn.DataSource = categories;
-                    comboCategoryColumn.DisplayMember = "ProductCategoryName";
-                    comboCategoryColumn.ValueMember = "ProductCategoryId";
-                    comboCategoryColumn.DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox;
-                }
+                populateCategoryColumn();
 
                 // These handlers are attached only after the combo columns are bound. Every cell
                 // value set from here on, including those made while loading the invoice, raises
@@ -187,6 +174,10 @@ namespace SalesManagement.App
 
         private void DataGridView1_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
+            // A combo cell's pick is committed at once, so CellValueChanged fills the product list
+            // or the price without waiting for the cell to be left. Text cells commit on leaving.
+            if (dataGridView1.IsCurrentCellDirty && dataGridView1.CurrentCell is DataGridViewComboBoxCell)
+                dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         private void DataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -758,6 +749,34 @@ namespace SalesManagement.App
             //open new form for adding product
             var frm = new FormProduct();
             frm.ShowDialog();
+
+            //refresh category column, as the new product may have added a category
+            populateCategoryColumn();
+        }
+
+        private void populateCategoryColumn()
+        {
+            try
+            {
+                ProductCategoryDC categoryRepo = new ProductCategoryDC(ConfigurationManager.AppSettings["DatabaseString"]);
+                var categories = categoryRepo.GetAll("").Select(c => new { c.ProductCategoryId, c.ProductCategoryName }).ToList();
+                // Categories always start with a blank entry, so a new grid row can show no
+                // category.
+                categories.Insert(0, new { ProductCategoryId = 0, ProductCategoryName = "" });
+
+                var comboCategoryColumn = dataGridView1.Columns["ComboCategory"] as DataGridViewComboBoxColumn;
+                if (comboCategoryColumn != null)
+                {
+                    comboCategoryColumn.DataSource = categories;
+                    comboCategoryColumn.DisplayMember = "ProductCategoryName";
+                    comboCategoryColumn.ValueMember = "ProductCategoryId";
+                    comboCategoryColumn.DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void buttonAddCustomer_Click(object sender, EventArgs e)
