@@ -60,6 +60,8 @@ namespace SalesManagement.App
                 // CellValueChanged.
                 dataGridView1.CurrentCellDirtyStateChanged += DataGridView1_CurrentCellDirtyStateChanged;
                 dataGridView1.CellValueChanged += DataGridView1_CellValueChanged;
+                dataGridView1.EditingControlShowing += DataGridView1_EditingControlShowing;
+                dataGridView1.CellFormatting += DataGridView1_CellFormatting;
 
                 if (this.SalesInvoiceHeaderId > 0) // edit
                 {
@@ -178,6 +180,50 @@ namespace SalesManagement.App
             // or the price without waiting for the cell to be left. Text cells commit on leaving.
             if (dataGridView1.IsCurrentCellDirty && dataGridView1.CurrentCell is DataGridViewComboBoxCell)
                 dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
+        private void DataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            if (e.Control is ComboBox combo)
+            {
+                combo.SelectionChangeCommitted -= ComboCell_SelectionChangeCommitted;
+                combo.SelectionChangeCommitted += ComboCell_SelectionChangeCommitted;
+            }
+        }
+
+        /// <summary>
+        /// Mono's grid combo neither marks the cell dirty on a pick nor stores the picked item's
+        /// value (it stores its text), so the edit is ended here and the picked value written.
+        /// </summary>
+        private void ComboCell_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            object value = ((ComboBox)sender).SelectedValue;
+            int rowIndex = dataGridView1.CurrentCell.RowIndex;
+            int columnIndex = dataGridView1.CurrentCell.ColumnIndex;
+            dataGridView1.CellValueChanged -= DataGridView1_CellValueChanged;
+            dataGridView1.EndEdit();
+            dataGridView1.CellValueChanged += DataGridView1_CellValueChanged;
+            dataGridView1.Rows[rowIndex].Cells[columnIndex].Value = value;
+        }
+
+        /// <summary>
+        /// Mono shows a combo cell's value, the id, instead of the name of its item, so the name
+        /// is looked up in the cell's list here.
+        /// </summary>
+        private void DataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.Value == null || !(dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] is DataGridViewComboBoxCell cell) || !(cell.DataSource is System.Collections.IEnumerable items))
+                return;
+
+            foreach (var item in items)
+            {
+                if (Equals(item.GetType().GetProperty(cell.ValueMember)?.GetValue(item), e.Value))
+                {
+                    e.Value = item.GetType().GetProperty(cell.DisplayMember)?.GetValue(item);
+                    e.FormattingApplied = true;
+                    return;
+                }
+            }
         }
 
         private void DataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -771,6 +817,18 @@ namespace SalesManagement.App
                     comboCategoryColumn.DisplayMember = "ProductCategoryName";
                     comboCategoryColumn.ValueMember = "ProductCategoryId";
                     comboCategoryColumn.DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox;
+                }
+
+                // Mono hands the column's list only to rows added after it is set, so the rows
+                // already in the grid, the empty new row among them, get it here.
+                foreach (DataGridViewRow row in dataGridView1.Rows)
+                {
+                    if (row.Cells["ComboCategory"] is DataGridViewComboBoxCell categoryCell)
+                    {
+                        categoryCell.DataSource = categories;
+                        categoryCell.DisplayMember = "ProductCategoryName";
+                        categoryCell.ValueMember = "ProductCategoryId";
+                    }
                 }
             }
             catch (Exception ex)
