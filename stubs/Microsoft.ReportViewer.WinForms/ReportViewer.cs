@@ -44,6 +44,7 @@ namespace Microsoft.Reporting.WinForms
         public void RefreshReport()
         {
             _text.Text = string.Join("\r\n", LocalReport.LayOut());
+            _text.Select(0, 0);
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using SalesManagement.BusinessLibrary;
+using SalesManagement.DataLibrary;
 
 namespace SalesManagement.Tests
 {
@@ -14,10 +16,14 @@ namespace SalesManagement.Tests
 
         public TestDatabase(bool withSchema = true)
         {
-            if (!withSchema) return;
+            if (withSchema) Execute(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema.sql")));
+        }
+
+        public void Execute(string sql)
+        {
             using var conn = new SQLiteConnection(ConnectionString);
             conn.Open();
-            using var cmd = new SQLiteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema.sql")), conn);
+            using var cmd = new SQLiteCommand(sql, conn);
             cmd.ExecuteNonQuery();
         }
 
@@ -28,6 +34,49 @@ namespace SalesManagement.Tests
             using var cmd = new SQLiteCommand(sql, conn);
             return cmd.ExecuteScalar();
         }
+
+        public int AddCustomer(string name) =>
+            new CustomerDC(ConnectionString).Add(new CustomerBC { CustomerName = name, Email = name + "@example.test", CreatedBy = "tester" });
+
+        public int AddHeader(string invoiceDate, int invoiceNo = 1, int customerId = 1, int companyId = 1) =>
+            new SalesInvoiceHeaderDC(ConnectionString).Add(NewHeader(invoiceDate, invoiceNo, customerId, companyId));
+
+        public static SalesInvoiceHeaderBC NewHeader(string invoiceDate, int invoiceNo = 1, int customerId = 1, int companyId = 1) =>
+            new SalesInvoiceHeaderBC
+            {
+                InvoiceNo = invoiceNo,
+                InvoiceRef = "INV" + invoiceNo,
+                InvoiceDate = invoiceDate,
+                CompanyId = companyId,
+                CustomerId = customerId,
+                CustomerName = "Customer " + customerId,
+                CustomerAddress1 = "1 Road",
+                CustomerAddress2 = "",
+                CustomerAddress3 = "",
+                CustomerAddress4 = "",
+                CustomerPostCode = "AB1 2CD",
+                InvoiceSubAmount = 20m,
+                VatAmount = 4m,
+                InvoiceAmount = 24m,
+                CreatedBy = "tester"
+            };
+
+        public int AddLine(int headerId, string productName, decimal qty = 2m) =>
+            new SalesInvoiceDetailDC(ConnectionString).Add(new SalesInvoiceDetailBC
+            {
+                SalesInvoiceHeaderId = headerId,
+                ProductCategoryId = 1,
+                ProductCategoryName = "Stationery",
+                ProductId = 1,
+                ProductName = productName,
+                Qty = qty,
+                RetailUnitPrice = 10m,
+                VatPercentage = 20m,
+                VatUnitPrice = 2m,
+                RetailPriceLineTotal = qty * 12m,
+                VatAmountLineTotal = qty * 2m,
+                CreatedBy = "tester"
+            });
 
         public void Dispose()
         {
