@@ -41,12 +41,7 @@ namespace SalesManagement.Tests
             var header = TestDatabase.NewHeader(date, invoiceNo, customerId);
             header.CustomerName = "Customer " + invoiceNo;
             int id = new SalesInvoiceHeaderDC(_connectionString).Add(header);
-            new SalesInvoiceDetailDC(_connectionString).Add(new SalesInvoiceDetailBC
-            {
-                SalesInvoiceHeaderId = id, ProductCategoryId = 1, ProductCategoryName = "Stationery", ProductId = 1,
-                ProductName = product, Qty = 2m, RetailUnitPrice = 12m, VatPercentage = 20m, VatInclusive = 1,
-                VatUnitPrice = 2m, RetailPriceLineTotal = 24m, VatAmountLineTotal = 4m, CreatedBy = "tester"
-            });
+            new SalesInvoiceDetailDC(_connectionString).Add(TestDatabase.NewLine(id, product));
             return id;
         }
 
@@ -84,11 +79,7 @@ namespace SalesManagement.Tests
         public void The_invoice_shows_company_customer_and_every_line_with_its_logo_bound()
         {
             int id = AddInvoice("20/06/2024 00:00:00", 1, "Pen");
-            new SalesInvoiceDetailDC(_connectionString).Add(new SalesInvoiceDetailBC
-            {
-                SalesInvoiceHeaderId = id, ProductCategoryId = 2, ProductCategoryName = "Furniture", ProductId = 2,
-                ProductName = "Chair", Qty = 1m, CreatedBy = "tester"
-            });
+            new SalesInvoiceDetailDC(_connectionString).Add(TestDatabase.NewLine(id, "Chair"));
             string logo = Path.Combine(Path.GetTempPath(), "sm-logo-" + Guid.NewGuid().ToString("N") + ".png");
             File.WriteAllBytes(logo, new byte[] { 0x89, 0x50, 0x4E, 0x47 });
             var companyRepo = new CompanyDC(_connectionString);

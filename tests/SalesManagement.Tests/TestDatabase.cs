@@ -62,7 +62,10 @@ namespace SalesManagement.Tests
             };
 
         public int AddLine(int headerId, string productName, decimal qty = 2m) =>
-            new SalesInvoiceDetailDC(ConnectionString).Add(new SalesInvoiceDetailBC
+            new SalesInvoiceDetailDC(ConnectionString).Add(NewLine(headerId, productName, qty));
+
+        public static SalesInvoiceDetailBC NewLine(int headerId, string productName, decimal qty = 2m) =>
+            new SalesInvoiceDetailBC
             {
                 SalesInvoiceHeaderId = headerId,
                 ProductCategoryId = 1,
@@ -76,7 +79,7 @@ namespace SalesManagement.Tests
                 RetailPriceLineTotal = qty * 12m,
                 VatAmountLineTotal = qty * 2m,
                 CreatedBy = "tester"
-            });
+            };
 
         public void Dispose()
         {
