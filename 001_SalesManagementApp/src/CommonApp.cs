@@ -21,7 +21,14 @@ namespace SalesManagement.App
         /// </summary>
         public static bool CheckLicence()
         {
-            return File.Exists(LicenceFilePath) && IsValidKey(FormSalesInvoice.AppKey, File.ReadAllText(LicenceFilePath).Trim());
+            try
+            {
+                return IsValidKey(FormSalesInvoice.AppKey, File.ReadAllText(LicenceFilePath).Trim());
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>
