@@ -887,7 +887,8 @@ namespace SalesManagement.App
         private void comboBoxCustomer_TextChanged(object sender, EventArgs e)
         {
             // Avoid re-entrancy or unnecessary work
-            if (!comboBoxCustomer.DroppedDown && comboBoxCustomer.SelectedIndex >= 0)
+            // A pick from the open list sets the picked item's text: only typing filters.
+            if (comboBoxCustomer.SelectedIndex >= 0 && (!comboBoxCustomer.DroppedDown || comboBoxCustomer.Text == comboBoxCustomer.GetItemText(comboBoxCustomer.SelectedItem)))
                 return;
 
             string currentText = comboBoxCustomer.Text;

@@ -43,12 +43,15 @@ namespace SalesManagement.App
 
             try
             {
+                // The attachment is disposed by itself, so its file is closed after the send: under
+                // Mono, disposing the MailMessage does not dispose its attachments.
                 using (var message = new MailMessage(FromEmail, this.textBoxTo.Text.Trim(), this.textBoxSubject.Text, this.textBoxBody.Text))
                 using (var client = new SmtpClient(SmtpServer, Port))
+                using (var attachment = new Attachment(AttachmentFilePath))
                 {
                     if (!string.IsNullOrEmpty(Password))
                         client.Credentials = new NetworkCredential(FromEmail, Password);
-                    message.Attachments.Add(new Attachment(AttachmentFilePath));
+                    message.Attachments.Add(attachment);
                     client.Send(message);
                 }
                 MessageBox.Show("Email sent to " + this.textBoxTo.Text.Trim() + ".", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
