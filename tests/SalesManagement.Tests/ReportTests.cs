@@ -1,6 +1,4 @@
 using System;
-using System.Configuration;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using Microsoft.Reporting.WinForms;
@@ -15,17 +13,9 @@ namespace SalesManagement.Tests
     /// Opens FormReportViewer as the program does, on the database that this assembly's config
     /// names, and reads what the viewer shows.
     /// </summary>
-    public class ReportTests
+    [Collection("Configured database")]
+    public class ReportTests : ConfiguredDatabase
     {
-        private readonly string _connectionString = ConfigurationManager.AppSettings["DatabaseString"];
-
-        public ReportTests()
-        {
-            SQLiteConnection.ClearAllPools();
-            File.Delete(new SQLiteConnectionStringBuilder(_connectionString).DataSource);
-            Program.SetUpDatabase(_connectionString);
-        }
-
         private string Show(FormReportViewer form)
         {
             using (form)
@@ -37,11 +27,11 @@ namespace SalesManagement.Tests
 
         private int AddInvoice(string date, int invoiceNo, string product)
         {
-            var customerId = new CustomerDC(_connectionString).Add(new CustomerBC { CustomerName = "Customer " + invoiceNo, CreatedBy = "tester" });
+            var customerId = new CustomerDC(ConnectionString).Add(new CustomerBC { CustomerName = "Customer " + invoiceNo, CreatedBy = "tester" });
             var header = TestDatabase.NewHeader(date, invoiceNo, customerId);
             header.CustomerName = "Customer " + invoiceNo;
-            int id = new SalesInvoiceHeaderDC(_connectionString).Add(header);
-            new SalesInvoiceDetailDC(_connectionString).Add(TestDatabase.NewLine(id, product));
+            int id = new SalesInvoiceHeaderDC(ConnectionString).Add(header);
+            new SalesInvoiceDetailDC(ConnectionString).Add(TestDatabase.NewLine(id, product));
             return id;
         }
 
@@ -79,10 +69,10 @@ namespace SalesManagement.Tests
         public void The_invoice_shows_company_customer_and_every_line_with_its_logo_bound()
         {
             int id = AddInvoice("20/06/2024 00:00:00", 1, "Pen");
-            new SalesInvoiceDetailDC(_connectionString).Add(TestDatabase.NewLine(id, "Chair"));
+            new SalesInvoiceDetailDC(ConnectionString).Add(TestDatabase.NewLine(id, "Chair"));
             string logo = Path.Combine(Path.GetTempPath(), "sm-logo-" + Guid.NewGuid().ToString("N") + ".png");
             File.WriteAllBytes(logo, new byte[] { 0x89, 0x50, 0x4E, 0x47 });
-            var companyRepo = new CompanyDC(_connectionString);
+            var companyRepo = new CompanyDC(ConnectionString);
             var company = companyRepo.GetAll("").Single();
             company.InvoiceLogoPath = logo;
             companyRepo.Update(company);
