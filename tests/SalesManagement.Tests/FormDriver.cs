@@ -55,26 +55,28 @@ namespace SalesManagement.Tests
                     // Each window is answered from its own message loop, not inside the tick, so a
                     // message box that the answer opens gets its tick in turn.
                     foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && handled.Add(f)).ToList())
-                    form.BeginInvoke((Action)(() =>
                     {
-                        try
+                        form.BeginInvoke((Action)(() =>
                         {
-                            var buttons = form.Controls.OfType<Button>().ToList();
-                            if (form.GetType().Name != "MessageBoxForm")
-                                OnDialog(form);
-                            else
+                            try
                             {
-                                Captions.Add(form.Text);
-                                (buttons.FirstOrDefault(b => b.Text == Answer.ToString()) ?? buttons.Single()).PerformClick();
+                                var buttons = form.Controls.OfType<Button>().ToList();
+                                if (form.GetType().Name != "MessageBoxForm")
+                                    OnDialog(form);
+                                else
+                                {
+                                    Captions.Add(form.Text);
+                                    (buttons.FirstOrDefault(b => b.Text == Answer.ToString()) ?? buttons.Single()).PerformClick();
+                                }
                             }
-                        }
-                        catch (Exception ex)
-                        {
-                            // A window the test could not answer is closed, so no test waits on it.
-                            error = error ?? ex;
-                            form.Close();
-                        }
-                    }));
+                            catch (Exception ex)
+                            {
+                                // A window the test could not answer is closed, so no test waits on it.
+                                error = error ?? ex;
+                                form.Close();
+                            }
+                        }));
+                    }
                 };
                 timer.Start();
                 action();
