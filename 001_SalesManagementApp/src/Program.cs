@@ -42,7 +42,7 @@ namespace SalesManagement.App
                     conn.Open();
                     cmd.ExecuteNonQuery();
                 }
-                new SchemaComparer().SyncSchemas(template, new SQLiteConnectionStringBuilder(connectionString).DataSource);
+                new SchemaComparer { CreateMissingTables = true }.SyncSchemas(template, new SQLiteConnectionStringBuilder(connectionString).DataSource);
             }
             finally
             {

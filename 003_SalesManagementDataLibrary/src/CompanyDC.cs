@@ -62,9 +62,8 @@ SELECT last_insert_rowid();", conn);
             if (c.CompanyId <= 0) throw new ArgumentException("CompanyId must be set for update.");
             if (string.IsNullOrWhiteSpace(c.CompanyName)) throw new ArgumentException("CompanyName is required.");
 
-            // set ModifiedOn if not provided
-            if (string.IsNullOrWhiteSpace(c.ModifiedOn))
-                c.ModifiedOn = DateTime.UtcNow.ToString("o");
+            // set ModifiedOn to now
+            c.ModifiedOn = DateTime.UtcNow.ToString("o");
 
             using var conn = new SQLiteConnection(_connectionString);
             conn.Open();

@@ -69,9 +69,8 @@ SELECT last_insert_rowid();";
                 throw new ArgumentException("CustomerId must be set for update.");
             if (string.IsNullOrWhiteSpace(c.CustomerName))
                 throw new ArgumentException("CustomerName is required.");
-            // Only a missing ModifiedOn is replaced; a stale value on the object is kept.
-            if (string.IsNullOrWhiteSpace(c.ModifiedOn))
-                c.ModifiedOn = DateTime.UtcNow.ToString("o");
+            // ModifiedOn is always set to the current UTC time.
+            c.ModifiedOn = DateTime.UtcNow.ToString("o");
 
             using (var conn = new SQLiteConnection(_connectionString))
             {

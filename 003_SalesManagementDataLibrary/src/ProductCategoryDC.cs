@@ -66,9 +66,8 @@ SELECT last_insert_rowid();";
                 throw new ArgumentException("ProductCategoryId must be set for update.");
             if (string.IsNullOrWhiteSpace(c.ProductCategoryName))
                 throw new ArgumentException("ProductCategoryName is required.");
-            // Only a missing ModifiedOn is replaced; a stale value on the object is kept.
-            if (string.IsNullOrWhiteSpace(c.ModifiedOn))
-                c.ModifiedOn = DateTime.UtcNow.ToString("o");
+            // ModifiedOn is always set to the current UTC time.
+            c.ModifiedOn = DateTime.UtcNow.ToString("o");
 
             using (var conn = new SQLiteConnection(_connectionString))
             {

@@ -72,10 +72,8 @@ SELECT last_insert_rowid();";
                 throw new ArgumentException("ProductId must be set for update.");
             if (string.IsNullOrWhiteSpace(c.ProductName))
                 throw new ArgumentException("ProductName is required.");
-            // The object's ModifiedOn is set to the current UTC time when missing; a stale value
-            // already on it is kept as it is.
-            if (string.IsNullOrWhiteSpace(c.ModifiedOn))
-                c.ModifiedOn = DateTime.UtcNow.ToString("o");
+            // The object's ModifiedOn is set to the current UTC time.
+            c.ModifiedOn = DateTime.UtcNow.ToString("o");
 
             using (var conn = new SQLiteConnection(_connectionString))
             {

@@ -62,8 +62,7 @@ SELECT last_insert_rowid();";
             if (c.SalesInvoiceHeaderId <= 0) throw new ArgumentException("SalesInvoiceHeaderId is required.");
             if (c.ProductId <= 0) throw new ArgumentException("ProductId is required.");
 
-            if (string.IsNullOrWhiteSpace(c.ModifiedOn))
-                c.ModifiedOn = DateTime.UtcNow.ToString("o");
+            c.ModifiedOn = DateTime.UtcNow.ToString("o");
 
             using (var conn = new SQLiteConnection(_connectionString))
             {

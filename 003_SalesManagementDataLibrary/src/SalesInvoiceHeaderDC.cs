@@ -73,10 +73,8 @@ SELECT last_insert_rowid();", con))
             if (string.IsNullOrWhiteSpace(c.InvoiceDate))
                 throw new ArgumentException("Invoice Date is required.");
 
-            // ModifiedOn is filled on the caller's object only when blank; a value already set is
-            // saved unchanged, so a reused object keeps its old stamp.
-            if (string.IsNullOrWhiteSpace(c.ModifiedOn))
-                c.ModifiedOn = DateTime.UtcNow.ToString("o");
+            // ModifiedOn is stamped on the caller's object with the current UTC time.
+            c.ModifiedOn = DateTime.UtcNow.ToString("o");
 
             using (var con = new SQLiteConnection(_connectionString))
             {
@@ -135,8 +133,7 @@ WHERE SalesInvoiceHeaderId = @SalesInvoiceHeaderId;", con))
                 throw new ArgumentException("SalesInvoiceHeaderId must be set for update.");
 
             // Stamps the caller's object the same way Update does.
-            if (string.IsNullOrWhiteSpace(c.ModifiedOn))
-                c.ModifiedOn = DateTime.UtcNow.ToString("o");
+            c.ModifiedOn = DateTime.UtcNow.ToString("o");
 
             using (var con = new SQLiteConnection(_connectionString))
             {

@@ -8,7 +8,7 @@ namespace SalesManagement.DataLibrary
 {
     /// <summary>
     /// Compare source DB schema (TableName list) with destination DB and:
-    ///  - create missing tables (using source CREATE TABLE SQL)
+    ///  - create missing tables (using source CREATE TABLE SQL) when CreateMissingTables is set
     ///  - add missing columns (with ALTER TABLE ADD COLUMN) preserving basic constraints
     /// Usage: new SchemaComparer().SyncSchemas(sourceDb, destinationDb).
     /// </summary>
@@ -49,9 +49,9 @@ namespace SalesManagement.DataLibrary
             foreach (var table in srcTables)
             {
                 Log($"Checking table: {table}");
-                // CreateMissingTables is not consulted; a missing table is always created unless
-                // DryRun is set.
-                if (!dstTables.Contains(table))
+                // A missing table is created only when CreateMissingTables is set, and then not
+                // executed when DryRun is set; otherwise it is left missing.
+                if (!dstTables.Contains(table) && CreateMissingTables)
                 {
                     Log($"Table '{table}' missing in destination.");
 

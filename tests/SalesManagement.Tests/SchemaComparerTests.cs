@@ -6,13 +6,18 @@ namespace SalesManagement.Tests
     public class SchemaComparerTests
     {
         [Fact]
-        public void SyncSchemas_creates_every_missing_table()
+        public void SyncSchemas_creates_every_missing_table_only_when_asked()
         {
             using var template = new TestDatabase();
             using var target = new TestDatabase(withSchema: false);
             target.Execute("CREATE TABLE Company (CompanyId INTEGER PRIMARY KEY AUTOINCREMENT, CompanyName TEXT NOT NULL, CreatedOn TEXT NOT NULL, CreatedBy TEXT NOT NULL, Status INTEGER NOT NULL, SalesInvoiceNo INTEGER NOT NULL);");
 
             new SchemaComparer().SyncSchemas(template.FilePath, target.FilePath);
+
+            Assert.Equal(1L, target.Scalar("SELECT COUNT(*) FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite_%'"));
+            Assert.Equal(1L, target.Scalar("SELECT COUNT(*) FROM pragma_table_info('Company') WHERE name = 'InvoiceReport'"));
+
+            new SchemaComparer { CreateMissingTables = true }.SyncSchemas(template.FilePath, target.FilePath);
 
             Assert.Equal(6L, target.Scalar("SELECT COUNT(*) FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite_%'"));
             Assert.Equal(0L, target.Scalar("SELECT COUNT(*) FROM SalesInvoiceDetail"));
@@ -39,7 +44,7 @@ namespace SalesManagement.Tests
             using var template = new TestDatabase();
             using var target = new TestDatabase(withSchema: false);
             target.Execute("CREATE TABLE Customer (CustomerId INTEGER PRIMARY KEY AUTOINCREMENT, CustomerName TEXT NOT NULL);");
-            var comparer = new SchemaComparer { DryRun = true };
+            var comparer = new SchemaComparer { DryRun = true, CreateMissingTables = true };
             int logged = 0;
             comparer.Log += _ => logged++;
 
