@@ -520,6 +520,10 @@ namespace SalesManagement.App
                     invoiceNo = Convert.ToInt32(this.textBoxInvoiceNo.Text); // Edit existing invoice
                     int insertedHeaderId = this.SalesInvoiceHeaderId;
                     header.SalesInvoiceHeaderId = this.SalesInvoiceHeaderId;
+                    // Update overwrites every column, so the stored creation stamp is passed back.
+                    var storedHeader = repo.GetById(this.SalesInvoiceHeaderId);
+                    header.CreatedOn = storedHeader.CreatedOn;
+                    header.CreatedBy = storedHeader.CreatedBy;
                     repo.Update(header);
 
                     // delete N invoice details, to be re-inserted later
@@ -677,7 +681,7 @@ namespace SalesManagement.App
                         detailRepo.DeleteByHeaderId(this.SalesInvoiceHeaderId);
                         repo.Delete(this.SalesInvoiceHeaderId);
 
-                        MessageBox.Show($"Invoice #{this.SalesInvoiceHeaderId} deleted successfully.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show($"Invoice #{this.textBoxInvoiceNo.Text} deleted successfully.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         // The form closes because there is no invoice left to show.
                         this.Close();
                     }
@@ -772,7 +776,7 @@ namespace SalesManagement.App
                         headerRepo.LockInvoice(lockInvoice);
 
                         disableControlsAfterLock();
-                        MessageBox.Show($"Invoice #{this.SalesInvoiceHeaderId} locked successfully.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show($"Invoice #{this.textBoxInvoiceNo.Text} locked successfully.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         // The form closes after locking; reopening it loads the invoice in its
                         // locked state.
@@ -869,9 +873,19 @@ namespace SalesManagement.App
                 comboBoxCustomer.DropDownStyle = ComboBoxStyle.DropDown;
                 comboBoxCustomer.DisplayMember = "CustomerName";
                 comboBoxCustomer.ValueMember = "CustomerId";
+                // A customer already chosen stays chosen, with the address as shown, when the list
+                // is refilled after a customer is added.
+                object selectedCustomerId = comboBoxCustomer.SelectedValue;
+                if (selectedCustomerId != null)
+                    comboBoxCustomer.SelectedIndexChanged -= comboBoxCustomer_SelectedIndexChanged;
                 // The combo gets a copy of the list, so rebinding it while filtering never changes
                 // _allCustomers.
                 comboBoxCustomer.DataSource = new List<CustomerItem>(_allCustomers);
+                if (selectedCustomerId != null)
+                {
+                    comboBoxCustomer.SelectedValue = selectedCustomerId;
+                    comboBoxCustomer.SelectedIndexChanged += comboBoxCustomer_SelectedIndexChanged;
+                }
 
                 // Removing the handler before adding it keeps one subscription, even when this
                 // method runs again after a customer is added.

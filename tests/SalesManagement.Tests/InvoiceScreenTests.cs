@@ -84,6 +84,7 @@ namespace SalesManagement.Tests
         public void An_edited_line_replaces_the_stored_lines_and_totals()
         {
             int id = AddInvoice();
+            string createdOn = new SalesInvoiceHeaderDC(ConnectionString).GetById(id).CreatedOn;
             var form = Open(id);
             var grid = Find<DataGridView>(form, "dataGridView1");
 
@@ -93,7 +94,7 @@ namespace SalesManagement.Tests
             Assert.Equal(new[] { "Success" }, _driver.Captions);
             Assert.Equal(new[] { "30.00", "6.00", "36.00" }, Totals(form));
             var header = new SalesInvoiceHeaderDC(ConnectionString).GetById(id);
-            Assert.Equal((1, 30m, 6m, 36m), (header.InvoiceNo, header.InvoiceSubAmount.Value, header.VatAmount, header.InvoiceAmount));
+            Assert.Equal((1, 30m, 6m, 36m, createdOn, "tester"), (header.InvoiceNo, header.InvoiceSubAmount.Value, header.VatAmount, header.InvoiceAmount, header.CreatedOn, header.CreatedBy));
             Assert.Equal(new[] { (3m, 6m, 36m) }, new SalesInvoiceDetailDC(ConnectionString).GetAllForHeader(id).Select(l => (l.Qty, l.VatAmountLineTotal, l.RetailPriceLineTotal)));
         }
 
