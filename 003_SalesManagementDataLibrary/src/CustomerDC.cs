@@ -187,7 +187,7 @@ WHERE CustomerId = @CustomerId;";
                 using (var cmd = new SQLiteCommand(sql, conn))
                 {
                     if (filterByName)
-                    {; cmd.Parameters.AddWithValue("@Name", name); }
+                    cmd.Parameters.AddWithValue("@Name", name);
 
                     using (var r = cmd.ExecuteReader())
                     {

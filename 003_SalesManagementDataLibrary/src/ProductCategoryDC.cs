@@ -169,7 +169,7 @@ WHERE ProductCategoryId = @ProductCategoryId;";
                 using (var cmd = new SQLiteCommand(sql, conn))
                 {
                     if (filterByName)
-                    {; cmd.Parameters.AddWithValue("@Name", name); }
+                    cmd.Parameters.AddWithValue("@Name", name);
 
                     using (var r = cmd.ExecuteReader())
                     {

@@ -186,7 +186,7 @@ WHERE ProductId = @ProductId;";
                 using (var cmd = new SQLiteCommand(sql, conn))
                 {
                     if (filterByName)
-                    {; cmd.Parameters.AddWithValue("@Name", name); }
+                    cmd.Parameters.AddWithValue("@Name", name);
 
                     using (var r = cmd.ExecuteReader())
                     {
