@@ -300,9 +300,9 @@ WHERE SalesInvoiceDetailId = @SalesInvoiceDetailId;";
         {
             cmd.Parameters.AddWithValue("@SalesInvoiceHeaderId", c.SalesInvoiceHeaderId);
             cmd.Parameters.AddWithValue("@ProductCategoryId", c.ProductCategoryId);
-            cmd.Parameters.AddWithValue("@ProductCategoryName", c.ProductCategoryName ?? (object)string.Empty);
+            cmd.Parameters.AddWithValue("@ProductCategoryName", c.ProductCategoryName ?? string.Empty);
             cmd.Parameters.AddWithValue("@ProductId", c.ProductId);
-            cmd.Parameters.AddWithValue("@ProductName", c.ProductName ?? (object)string.Empty);
+            cmd.Parameters.AddWithValue("@ProductName", c.ProductName ?? string.Empty);
             cmd.Parameters.AddWithValue("@Qty", c.Qty);
             cmd.Parameters.AddWithValue("@RetailUnitPrice", c.RetailUnitPrice);
             cmd.Parameters.AddWithValue("@VatPercentage", c.VatPercentage);

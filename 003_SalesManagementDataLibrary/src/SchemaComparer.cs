@@ -32,8 +32,8 @@ namespace SalesManagement.DataLibrary
             if (string.IsNullOrEmpty(destinationFile)) throw new ArgumentNullException(nameof(destinationFile));
 
             // Open connections with ReadOnly for source
-            using var srcConn = new SQLiteConnection($"Data Source={sourceFile};Version={3};Read Only=True;");
-            using var dstConn = new SQLiteConnection($"Data Source={destinationFile};Version={3};");
+            using var srcConn = new SQLiteConnection($"Data Source={sourceFile};Version=3;Read Only=True;");
+            using var dstConn = new SQLiteConnection($"Data Source={destinationFile};Version=3;");
 
             srcConn.Open();
             dstConn.Open();
