@@ -47,8 +47,7 @@ SELECT last_insert_rowid();", conn);
             BindCompanyParameters(cmd, c);
             // Convert.ToInt32 narrows the 64-bit rowid; ids above int.MaxValue would throw
             // OverflowException here.
-            var id = Convert.ToInt32(cmd.ExecuteScalar());
-            return id;
+            return Convert.ToInt32(cmd.ExecuteScalar());
         }
 
         /// <summary>

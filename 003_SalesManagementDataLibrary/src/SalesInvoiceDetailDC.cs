@@ -48,8 +48,7 @@ SELECT last_insert_rowid();";
                     BindSalesInvoiceDetailParameters(cmd, c);
 
                     // return the new rowid
-                    var newId = Convert.ToInt32(cmd.ExecuteScalar());
-                    return newId;
+                    return Convert.ToInt32(cmd.ExecuteScalar());
                 }
             }
         }

@@ -53,8 +53,7 @@ SELECT last_insert_rowid();", con))
                     // The INSERT and "SELECT last_insert_rowid()" run as one command on the same
                     // connection, so the scalar is the rowid of this insert. Convert.ToInt32
                     // overflows if rowids ever pass int.MaxValue.
-                    var result = cmd.ExecuteScalar();
-                    return Convert.ToInt32(result);
+                    return Convert.ToInt32(cmd.ExecuteScalar());
                 }
             }
         }

@@ -150,8 +150,7 @@ namespace SalesManagement.DataLibrary
             cmd.Parameters.AddWithValue("@t", table);
             // Returns null when the row is absent or the sql column is NULL; the caller treats
             // both as "cannot create".
-            var sql = cmd.ExecuteScalar() as string;
-            return sql;
+            return cmd.ExecuteScalar() as string;
         }
 
         // Columns: name, type, notnull, dflt_value, pk
