@@ -412,10 +412,9 @@ namespace SalesManagement.App
 
         private void comboBoxCustomer_SelectedIndexChanged(object sender, EventArgs e)
         {
-            object selValueObj = comboBoxCustomer.SelectedValue;
             // The blank entry has id 0. Choosing it, or having no selection, clears the address
             // boxes.
-            if (selValueObj is int selValue && selValue != 0)
+            if (comboBoxCustomer.SelectedValue is int selValue && selValue != 0)
             {
                 try
                 {
@@ -467,7 +466,7 @@ namespace SalesManagement.App
                 }
                 int invoiceNo = 0;
 
-                // Step 1: Validate combo selections
+                // Validate combo selections
                 if (comboBoxCompany.SelectedValue == null || (int)comboBoxCompany.SelectedValue == 0)
                 {
                     MessageBox.Show("Please select a company.", "Validation Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -518,7 +517,6 @@ namespace SalesManagement.App
                 if (this.SalesInvoiceHeaderId > 0)
                 {
                     invoiceNo = Convert.ToInt32(this.textBoxInvoiceNo.Text); // Edit existing invoice
-                    int insertedHeaderId = this.SalesInvoiceHeaderId;
                     header.SalesInvoiceHeaderId = this.SalesInvoiceHeaderId;
                     // Update overwrites every column, so the stored creation stamp is passed back.
                     var storedHeader = repo.GetById(this.SalesInvoiceHeaderId);
@@ -611,8 +609,7 @@ namespace SalesManagement.App
 
         private void toolStripButtonExit_Click(object sender, EventArgs e)
         {
-            var options = MessageBoxButtons.YesNo;
-            var result = MessageBox.Show("Do you want to close the form?", "Close Form", options);
+            var result = MessageBox.Show("Do you want to close the form?", "Close Form", MessageBoxButtons.YesNo);
             if (result == DialogResult.No)
                 return;
             this.Close();
@@ -1037,17 +1034,16 @@ namespace SalesManagement.App
             // If Enter is pressed and current cell is a DataGridViewComboBoxCell
             if (e.KeyCode == Keys.Return)
             {
-                DataGridView gridView = dataGridView1;
-                if (gridView.CurrentCell is DataGridViewComboBoxCell comboBoxCell)
+                if (dataGridView1.CurrentCell is DataGridViewComboBoxCell)
                 {
                     // Open editor if not already in edit mode
-                    if (!gridView.IsCurrentCellInEditMode)
+                    if (!dataGridView1.IsCurrentCellInEditMode)
                     {
                         e.Handled = true;
                         e.SuppressKeyPress = true;
-                        gridView.BeginEdit(true);
+                        dataGridView1.BeginEdit(true);
                         // Try to cast to ComboBox and drop down
-                        if (gridView.EditingControl is ComboBox cb)
+                        if (dataGridView1.EditingControl is ComboBox cb)
                         {
                             cb.DroppedDown = true;
                             return;
