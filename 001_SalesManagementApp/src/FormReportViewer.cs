@@ -80,10 +80,9 @@ namespace SalesManagement.App
         {
             var connectionString = ConfigurationManager.AppSettings["DatabaseString"];
 
-            var objectBC = new List<SalesInvoiceHeaderBC>();
             var objectDC = new SalesInvoiceHeaderDC(connectionString);
 
-            objectBC = objectDC.GetAllByDates(FromDate, ToDate);
+            var objectBC = objectDC.GetAllByDates(FromDate, ToDate);
 
             using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("SalesManagement.App.Reports.SalesSummaryReport.rdlc"))
             {
@@ -117,10 +116,9 @@ namespace SalesManagement.App
         {
             var connectionString = ConfigurationManager.AppSettings["DatabaseString"];
 
-            var objectBC = new List<SalesInvoiceHeaderBC>();
             var objectDC = new SalesInvoiceHeaderDC(connectionString);
 
-            objectBC = objectDC.GetAllByDates(FromDate, ToDate);
+            var objectBC = objectDC.GetAllByDates(FromDate, ToDate);
 
             using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("SalesManagement.App.Reports.SalesMonthlyReport.rdlc"))
             {
@@ -150,10 +148,9 @@ namespace SalesManagement.App
         {
             var connectionString = ConfigurationManager.AppSettings["DatabaseString"];
 
-            var dataTable = new DataTable();
             var objectDC = new SalesInvoiceDetailDC(connectionString);
 
-            dataTable = objectDC.GetAllDataTable(FromDate, ToDate);
+            var dataTable = objectDC.GetAllDataTable(FromDate, ToDate);
 
             using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("SalesManagement.App.Reports.SoldProductsMonthlyReport.rdlc"))
             {
@@ -187,10 +184,9 @@ namespace SalesManagement.App
 
             var connectionString = ConfigurationManager.AppSettings["DatabaseString"];
 
-            var dtInvoice = new DataTable();
             var objectDC = new SalesInvoiceHeaderDC(connectionString);
 
-            dtInvoice = objectDC.GetByIdDataTable(InvoiceID);
+            var dtInvoice = objectDC.GetByIdDataTable(InvoiceID);
 
             // Reads row 0 without checking the row count, so an InvoiceID that returns no rows
             // throws here and the Load handler shows the exception message instead of this prompt.
